@@ -1,0 +1,10 @@
+namespace RenneVo.Data
+{
+    public partial class TableItem
+    {
+        public TableItem()
+        {
+
+        }
+    }
+}

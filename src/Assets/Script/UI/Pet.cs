@@ -1,0 +1,12 @@
+using System.Collections;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class Pet : MonoBehaviour {
+
+    public Pet () {}
+
+    private void render (Hashtable data) {
+        
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+[System.Serializable]
+public class UIData
+{
+    public UIConst.UIflag UIFlag;
+    public GameObject UIPrefab;
+}

@@ -1,0 +1,26 @@
+using UnityEngine;
+using UnityEngine.UI;
+using RenneVo;
+using Data;
+using CsNetwork.Team;
+using CsNetwork.Player;
+using CsNetwork;
+using CsNetwork.Mission;
+
+public class MainTabItem : MonoBehaviour
+{
+    public RectTransform normal;
+    public RectTransform selected;
+
+    public bool pressState {
+        set {
+            if (value) {
+                selected.gameObject.SetActive (true);
+            } else {
+                selected.gameObject.SetActive (false);
+            }
+
+        }
+    }
+
+}

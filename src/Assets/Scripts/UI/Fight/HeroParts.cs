@@ -1,0 +1,11 @@
+using UnityEngine;
+
+
+public class HeroParts : MonoBehaviour {
+
+	public GameObject Emoji;
+	public GameObject Circle;
+	public GameObject Shadow;
+	public GameObject EffectRun;
+
+}
