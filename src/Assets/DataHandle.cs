@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
 using CsNetwork;
-using CsNetwork.Mission;
-using CsNetwork.Notify;
+using static CsNetwork.Mission;
+using static CsNetwork.Notify;
 using RenneVo.Data;
 using ProtoAuto = CsNetwork.ProtoAuto;
-using CsNetwork.Chat;
+using static CsNetwork.Chat;
 
 public class DataHandle
 {

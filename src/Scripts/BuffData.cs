@@ -1,11 +1,6 @@
 using UnityEngine;
-using RenneVo.Physics;
-using RenneVo.Scene;
-using RenneVo.Object;
 using RenneVo;
 using RenneVo.Data;
-using RenneVo.Sprite;
-using RenneVo.Effect;
 
 /// <summary>
 /// Buff

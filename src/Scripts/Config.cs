@@ -1,9 +1,7 @@
 using CsNetwork;
-using CsNetwork.Mission;
-using CsNetwork.Role;
+using static CsNetwork.Mission;
+using static CsNetwork.Role;
 using RenneVo.Data;
-using RenneVo.UI.Module.PartnerModule;
-using RenneVo.UI.Module.RewardResultModule;
 
 public class Config
 {

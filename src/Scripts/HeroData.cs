@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using CsNetwork;
-using CsNetwork.Role;
+using static CsNetwork.Role;
 using RenneVo.Data;
 
 /// <summary>

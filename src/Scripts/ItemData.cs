@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
-using CsNetwork.Mission;
-using CsNetwork.Role;
+using static CsNetwork.Mission;
+using static CsNetwork.Role;
 using RenneVo.Data;
 
 /// <summary>

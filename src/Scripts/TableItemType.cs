@@ -1,5 +1,5 @@
 using CsNetwork;
-using CsNetwork.Role;
+using static CsNetwork.Role;
 using RenneVo.Data;
 using UnityEngine;
 

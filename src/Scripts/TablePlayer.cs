@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using CsNetwork;
-using CsNetwork.Mission;
-using CsNetwork.Role;
+using static CsNetwork.Mission;
+using static CsNetwork.Role;
 using RenneVo.Data;
 using UnityEngine;
 

@@ -1,6 +1,6 @@
 using System;
 using CsNetwork;
-using CsNetwork.Role;
+using static CsNetwork.Role;
 using RenneVo.Data;
 using UnityEngine;
 
@@ -13,6 +13,8 @@ public class TableSkillEnum
     public const int NormalType = 1;    //普通
     public const int SpecialType = 2;   //特别
     public const int PassiveType = 3;   //被动
+    public const int SpecialSkill = 0;  //主动技能槽
+    public const int PassiveSkill = 1;  //被动技能槽
 
     /// <summary>
     /// 获取技能簿子名称

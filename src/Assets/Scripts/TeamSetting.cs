@@ -1,5 +1,5 @@
 using CsNetwork;
-using CsNetwork.Mission;
+using static CsNetwork.Mission;
 using RenneVo.Data;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
 using CsNetwork;
-using CsNetwork.Mission;
+using static CsNetwork.Mission;
 using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;

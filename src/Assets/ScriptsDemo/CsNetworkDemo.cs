@@ -5,6 +5,8 @@ using System;
 class CsNetworkDemo : MonoBehaviour
 {
 
+    public string host = "game-server.example";
+    public int port = 10010;
     CsNetwork.CsNetwork _net1;
 
     VirtualConn virtualconn;
@@ -21,7 +23,7 @@ class CsNetworkDemo : MonoBehaviour
 
         if (!connect)
         {
-            _net1.Connect("game-server.example", 10010);
+            _net1.Connect(host, port);
         }
 
 
@@ -74,8 +76,8 @@ class CsNetworkDemo : MonoBehaviour
     void OnStartBattle(string key,IProtoObject data)
     {
         Debug.Log(key);
-        CsNetwork.Battle.StartBattleOut battle = data as CsNetwork.Battle.StartBattleOut;
-        Debug.LogFormat("battle out {0} {1}", battle.Fighters.Count, battle.Result.Count);
+        CsNetwork.Mission.StartBattleOut battle = data as CsNetwork.Mission.StartBattleOut;
+        Debug.LogFormat("battle out {0} {1}", battle.Fighters.Count, battle.RandSeed);
     }
 
 

@@ -68,7 +68,7 @@ public class PassportDemo : MonoBehaviour
 
     private long _severTime = 0L;
     private long _updatetime = 0L;
-    private string api_domain = "http://203.0.113.20:8083";
+    public string api_domain = "http://203.0.113.20:8083";
     private string api_v = "1.0";
     private int uid = 3;
     private string guestKey = "GUEST_KEY_PLACEHOLDER";

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using CsNetwork;
-using CsNetwork.Item;
+using static CsNetwork.Item;
 using RenneVo.Data;
 using RenneVo;
 

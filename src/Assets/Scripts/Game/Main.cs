@@ -4,8 +4,8 @@ using UnityEngine;
 using UnityEngine.UI;
 using RenneVo.Data;
 using CsNetwork;
-using CsNetwork.Mission;
-using CsNetwork.Player;
+using static CsNetwork.Mission;
+using static CsNetwork.Player;
 using Facebook.Unity;
 
 public class Main : MonoBehaviour

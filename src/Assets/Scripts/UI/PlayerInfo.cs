@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using CsNetwork;
-using CsNetwork.Player;
+using static CsNetwork.Player;
 
 public class PlayerInfo : MonoBehaviour {
 	public 	GameObject		changeBtn;

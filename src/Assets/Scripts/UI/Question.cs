@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using UnityEngine.UI;
-using CsNetwork.Player;
+using static CsNetwork.Player;
 using RenneVo.Data;
 
 public class Question : MonoBehaviour {

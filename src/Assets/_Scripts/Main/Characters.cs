@@ -1,12 +1,9 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using CsNetwork.Hud;
-using CsNetwork.Mission;
+using static CsNetwork.Mission;
 using Facebook.Unity;
-using RalraTor.Flow;
 using RenneVo.Data;
-using UIFrame;
 using UnityEngine;
 
 public class Characters : MonoBehaviour

@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine.UI;
-using CsNetwork.Mission;
+using static CsNetwork.Mission;
 using RenneVo.Data;
 
 public class RollNewItem : MonoBehaviour

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using CsNetwork;
-using CsNetwork.Mission;
+using static CsNetwork.Mission;
 
 public class MyTeam : MonoBehaviour {
     public GameObject closeBtn, quitBtn;

@@ -1,11 +1,9 @@
 using UnityEngine;
 using UnityEngine.UI;
 using RenneVo;
-using Data;
-using CsNetwork.Team;
-using CsNetwork.Player;
+using static CsNetwork.Player;
 using CsNetwork;
-using CsNetwork.Mission;
+using static CsNetwork.Mission;
 
 public class MainTabItem : MonoBehaviour
 {

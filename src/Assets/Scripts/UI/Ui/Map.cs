@@ -2,9 +2,9 @@ using UnityEngine;
 using UnityEngine.UI;
 using System.Collections;
 using RenneVo.Data;
-using CsNetwork.Mission;
+using static CsNetwork.Mission;
 using CsNetwork;
-using CsNetwork.Player;
+using static CsNetwork.Player;
 using System.Collections.Generic;
 
 public class Map : MonoBehaviour

@@ -1,10 +1,9 @@
 using UnityEngine;
 using RenneVo;
 using RenneVo.Data;
-using CsNetwork.Mission;
+using static CsNetwork.Mission;
 using CsNetwork;
-using CsNetwork.Team;
-using CsNetwork.Player; 
+using static CsNetwork.Player; 
 
 public class MiniMapPass : MonoBehaviour
 {

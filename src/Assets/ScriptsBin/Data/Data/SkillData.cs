@@ -1,4 +1,4 @@
-using CsNetwork.Skill;
+using static CsNetwork.Skill;
 using System.Collections.Generic;
 
 namespace skill

@@ -1,4 +1,4 @@
-using CsNetwork.Mission;
+using static CsNetwork.Mission;
 
 public class TribeData
 {

@@ -1,10 +1,9 @@
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
-using VacuumShaders.TerrainToMesh;
 using System.Collections.Generic;
 using CsNetwork;
-using CsNetwork.Mission;
+using static CsNetwork.Mission;
 
 public class Team : MonoBehaviour
 {

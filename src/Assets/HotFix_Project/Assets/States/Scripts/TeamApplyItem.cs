@@ -1,9 +1,8 @@
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
-using VacuumShaders.TerrainToMesh;
 using CsNetwork;
-using CsNetwork.Mission;
+using static CsNetwork.Mission;
 
 public class TeamApplyItem : MonoBehaviour
 {

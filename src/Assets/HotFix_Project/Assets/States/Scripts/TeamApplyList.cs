@@ -1,11 +1,10 @@
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
-using VacuumShaders.TerrainToMesh;
 using System.Collections.Generic;
 using CsNetwork;
 using System.Collections;
-using CsNetwork.Mission;
+using static CsNetwork.Mission;
 
 public class TeamApplyList : MonoBehaviour
 {

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using RenneVo;
 using RenneVo.Data;
-using CsNetwork.Mission;
+using static CsNetwork.Mission;
 
 public class TeamItem : MonoBehaviour
 {

@@ -1,8 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
-using VacuumShaders.TerrainToMesh;
-using CsNetwork.Mission;
+using static CsNetwork.Mission;
 using RenneVo.Data;
 
 public class TeamItemRoleIcon : MonoBehaviour

@@ -1,0 +1,9 @@
+namespace CsNetwork
+{
+	public enum NetworkStatus
+	{
+		Closed,
+		Connecting,
+		Connected,
+	}
+}

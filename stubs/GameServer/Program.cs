@@ -1,0 +1,22 @@
+// Stands in for the game's server and passport service: starts both on loopback and runs until killed.
+using System;
+using System.Threading;
+
+namespace GameServer
+{
+	static class Program
+	{
+		static void Main(string[] args)
+		{
+			int gamePort = 10010, passportPort = 8083;
+			for (var i = 0; i + 1 < args.Length; i++) {
+				if (args[i] == "--game-port") gamePort = int.Parse(args[++i]);
+				else if (args[i] == "--passport-port") passportPort = int.Parse(args[++i]);
+			}
+			var servers = StandInServers.Start(gamePort, passportPort);
+			Console.WriteLine("game server 127.0.0.1:" + servers.GamePort);
+			Console.WriteLine("passport " + servers.PassportUrl);
+			Thread.Sleep(Timeout.Infinite);
+		}
+	}
+}
