@@ -50,9 +50,9 @@ public class TablePlayer
     /// <summary>
     /// 队伍信息响应
     /// </summary>
-    static void InfoOut(string key, IProtoObject data)
+    static void InfoOut(string key, IProtoObject outData)
     {
-        SelfTeamInfoOut cn = (SelfTeamInfoOut)data;
+        SelfTeamInfoOut cn = (SelfTeamInfoOut)outData;
         AppGame.app.data.team.teamId = cn.MissionTeam.MissionTeamBase.Id;
         AppGame.app.data.team.status = cn.MissionTeam.MissionTeamBase.Status;
         AppGame.app.data.team.joinFight = AppGame.app.data.team.status == 0;    //0队伍战斗状态

@@ -30,7 +30,7 @@ namespace UnityEngine
             Time.fixedTime = 0f;
             Engine.guiPress = null; Engine.guiPending = null; Engine.tapPending = null; Engine.tapPhase = 0;
             Input.BeginFrame();
-            Engine.pendingScene = null; Engine.pendingOp = null; Resources.cache.Clear(); SceneManagement.SceneManager.active = "";
+            Engine.pendingScene = null; Engine.pendingOp = null; Resources.cache.Clear();
             lock (log) log.Clear();
             PlayerPrefs.Reload();
         }
@@ -63,13 +63,7 @@ namespace UnityEngine
         static void Pointer<T>(GameObject go, EventSystems.ExecuteEvents.EventFunction<T> f) where T : EventSystems.IEventSystemHandler
         {
             if (!go.activeInHierarchy) { Debug.LogWarning("pointer event ignored: " + go.name + " is not active"); return; }
-            var data = new EventSystems.PointerEventData(EventSystems.EventSystem.current)
-            {
-                position = Input.mousePosition, pressPosition = Input.mousePosition,
-                pointerPress = go, pointerEnter = go, rawPointerPress = go,
-            };
-            data.pointerCurrentRaycast = new EventSystems.RaycastResult { gameObject = go };
-            data.pointerPressRaycast = data.pointerCurrentRaycast;
+            var data = new EventSystems.PointerEventData(EventSystems.EventSystem.current) { position = Input.mousePosition, pointerPress = go, pointerEnter = go };
             Engine.Guard(() => EventSystems.ExecuteEvents.ExecuteHierarchy(go, data, f));
             Engine.FlushDestroys();
         }
@@ -503,7 +497,7 @@ namespace UnityEngine
         }
 
         // ---------- instantiate ----------
-        internal static Object Instantiate(Object original, Transform parent, bool worldStays, Vector3? pos, Quaternion? rot)
+        internal static Object Instantiate(Object original, Transform parent)
         {
             if (original == null) throw new ArgumentException("The Object you want to instantiate is null.");
             var srcGo = original as GameObject ?? (original as Component)?.go;
@@ -522,14 +516,12 @@ namespace UnityEngine
             if (parent != null)
             {
                 g.tr.parentT = parent; parent.children.Add(g.tr);
-                if (worldStays) { g.tr.position = srcGo.tr.position; g.tr.rotation = srcGo.tr.rotation; }
             }
             else
             {
                 AddRoot(g);
                 g.tr.lp = srcGo.tr.position; g.tr.lr = srcGo.tr.rotation;
             }
-            if (pos.HasValue) { g.tr.position = pos.Value; g.tr.rotation = rot.Value; }
             if (g.activeInHierarchy) Propagate(g, true);
             return map[original];
         }
@@ -642,7 +634,6 @@ namespace UnityEngine
                 return;
             }
             foreach (var g in SceneRoots().ToArray()) if (!g.dontDestroy) DoDestroy(g);
-            SceneManagement.SceneManager.active = name;
             Guard(build);
             if (op != null) op.Finish();
         }

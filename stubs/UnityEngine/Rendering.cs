@@ -7,10 +7,6 @@ namespace UnityEngine
     public class Camera : Behaviour
     {
         public float fieldOfView { get; set; } = 60f;
-        public float nearClipPlane { get; set; } = 0.3f;
-        public float farClipPlane { get; set; } = 1000f;
-        public bool orthographic { get; set; }
-        public float orthographicSize { get; set; } = 5f;
         static Camera cached;
         // The first enabled camera tagged MainCamera; a scene without one gets a plain one.
         public static Camera main
@@ -50,12 +46,11 @@ namespace UnityEngine
         public int width { get; set; }
         public int height { get; set; }
     }
-    public enum TextureFormat { Alpha8 = 1, ARGB4444 = 2, RGB24 = 3, RGBA32 = 4, ARGB32 = 5 }
+    public enum TextureFormat { ARGB32 = 5 }
     public class Texture2D : Texture
     {
         Texture2D() { }
-        public Texture2D(int width, int height) { this.width = width; this.height = height; }
-        public Texture2D(int width, int height, TextureFormat format, bool mipChain) : this(width, height) { }
+        public Texture2D(int width, int height, TextureFormat format, bool mipChain) { this.width = width; this.height = height; }
         public Rect[] PackTextures(Texture2D[] textures, int padding)
         {
             var r = new Rect[textures.Length];
@@ -75,25 +70,21 @@ namespace UnityEngine
         readonly Dictionary<string, Texture> textures = new Dictionary<string, Texture>();
         Material() { }
         public Material(Shader shader) { this.shader = shader; }
-        public Material(Material source) { shader = source.shader; color = source.color; textures = new Dictionary<string, Texture>(source.textures); }
         public Shader shader { get; set; }
-        public Color color { get; set; } = Color.white;
-        public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
+        public Texture mainTexture { get { return GetTexture("_MainTex"); } set { textures["_MainTex"] = value; } }
         public Texture GetTexture(string name) { Texture t; return textures.TryGetValue(name, out t) ? t : null; }
-        public void SetTexture(string name, Texture value) { textures[name] = value; }
     }
 
     public sealed class Mesh : Object
     {
         public Mesh() { }
         public Vector2[] uv { get; set; } = new Vector2[0];
-        public List<CombineInstance> combined { get; private set; } = new List<CombineInstance>();
-        public void CombineMeshes(CombineInstance[] combine, bool mergeSubMeshes, bool useMatrices) { combined = new List<CombineInstance>(combine); }
+        CombineInstance[] combined;
+        public void CombineMeshes(CombineInstance[] combine, bool mergeSubMeshes, bool useMatrices) { combined = combine; }
     }
     public struct CombineInstance
     {
         public Mesh mesh { get; set; }
-        public int subMeshIndex { get; set; }
     }
 
     public class Renderer : Component
@@ -103,8 +94,7 @@ namespace UnityEngine
         public bool receiveShadows { get; set; } = true;
         public Material[] sharedMaterials { get { return mats; } set { mats = value ?? new Material[0]; } }
         public Material[] materials { get { return mats; } set { mats = value ?? new Material[0]; } }
-        public Material sharedMaterial { get { return mats.Length > 0 ? mats[0] : null; } set { mats = new[] { value }; } }
-        public Material material { get { return sharedMaterial; } set { sharedMaterial = value; } }
+        public Material material { get { return mats.Length > 0 ? mats[0] : null; } set { mats = new[] { value }; } }
     }
     public class MeshRenderer : Renderer { }
     public class SkinnedMeshRenderer : Renderer
@@ -123,35 +113,22 @@ namespace UnityEngine
         public string lastTrigger { get; private set; }
         public string currentState { get; private set; }
         public void SetTrigger(string name) { lastTrigger = name; parameters[name] = true; }
-        public void ResetTrigger(string name) { parameters[name] = false; }
         public void SetBool(string name, bool value) { parameters[name] = value; }
-        public bool GetBool(string name) { object v; return parameters.TryGetValue(name, out v) && v is bool b && b; }
-        public void SetInteger(string name, int value) { parameters[name] = value; }
-        public void SetFloat(string name, float value) { parameters[name] = value; }
         public void Play(string stateName) { currentState = stateName; }
-        public void Play(string stateName, int layer) { Play(stateName); }
-        public void Play(string stateName, int layer, float normalizedTime) { Play(stateName); }
     }
 
     public class AudioClip : Object
     {
-        public float length { get; set; }
     }
 
     public class AudioSource : Behaviour
     {
         public AudioClip clip { get; set; }
         public float volume { get; set; } = 1f;
-        public float pitch { get; set; } = 1f;
         public bool loop { get; set; }
-        public bool mute { get; set; }
-        public bool playOnAwake { get; set; } = true;
         public bool isPlaying { get; private set; }
         public void Play() { isPlaying = clip != null; }
         public void Stop() { isPlaying = false; }
-        public void Pause() { isPlaying = false; }
-        public void PlayOneShot(AudioClip clip) { }
-        public void PlayOneShot(AudioClip clip, float volumeScale) { }
     }
 
     public class ParticleSystem : Component
@@ -182,11 +159,9 @@ namespace UnityEngine
         Particle[] live = new Particle[0];
         public MainModule main { get { return new MainModule(this); } }
         public bool isPlaying { get; private set; }
-        public bool isPaused { get; private set; }
-        public int particleCount { get { return live.Length; } }
-        public void Play() { isPlaying = true; isPaused = false; }
-        public void Pause() { isPlaying = false; isPaused = true; }
-        public void Stop() { isPlaying = false; isPaused = false; }
+        public void Play() { isPlaying = true; }
+        public void Pause() { isPlaying = false; }
+        public void Stop() { isPlaying = false; }
         public int GetParticles(Particle[] particles)
         {
             int n = Math.Min(particles.Length, live.Length);

@@ -17,7 +17,6 @@ namespace UnityEngine
         internal bool done;
         public bool isDone { get { return done; } }
         public float progress { get { return done ? 1f : 0f; } }
-        public bool allowSceneActivation { get; set; } = true;
     }
 
     public static class Resources
@@ -150,7 +149,6 @@ namespace UnityEngine
         public static string GetString(string key, string defaultValue) { return Get(key, 's') ?? defaultValue; }
         public static bool HasKey(string key) { return Prefs.ContainsKey(key); }
         public static void DeleteKey(string key) { if (Prefs.Remove(key)) Save(); }
-        public static void DeleteAll() { Prefs.Clear(); Save(); }
         public static void Save()
         {
             Directory.CreateDirectory(EngineHost.persistentDataPath);
@@ -158,7 +156,7 @@ namespace UnityEngine
         }
     }
 
-    public class WWW : IDisposable
+    public class WWW
     {
         static readonly HttpClient client = new HttpClient(new HttpClientHandler { UseProxy = false });
         readonly Task task;
@@ -166,10 +164,8 @@ namespace UnityEngine
         byte[] data = new byte[0];
 
         public WWW(string url) : this(url, null, null) { }
-        public WWW(string url, byte[] postData) : this(url, postData, null) { }
         public WWW(string url, byte[] postData, Dictionary<string, string> headers)
         {
-            this.url = url;
             var req = new HttpRequestMessage(postData == null ? HttpMethod.Get : HttpMethod.Post, url);
             if (postData != null)
             {
@@ -209,26 +205,15 @@ namespace UnityEngine
             }
             catch (Exception e) { err = e.Message; }
         }
-        public string url { get; private set; }
         public bool isDone { get { return task.IsCompleted; } }
-        public float progress { get { return isDone ? 1f : 0f; } }
         public string error { get { return isDone ? err : null; } }
         public byte[] bytes { get { return isDone ? data : new byte[0]; } }
         public string text { get { return isDone ? Encoding.UTF8.GetString(data) : ""; } }
-        public void Dispose() { }
     }
 }
 
 namespace UnityEngine.SceneManagement
 {
-    public struct Scene
-    {
-        public string name { get; internal set; }
-        public bool IsValid() { return name != null; }
-    }
-
-    public enum LoadSceneMode { Single = 0, Additive = 1 }
-
     internal sealed class AsyncOperationScene : AsyncOperation
     {
         internal void Finish() { done = true; }
@@ -236,16 +221,12 @@ namespace UnityEngine.SceneManagement
 
     public static class SceneManager
     {
-        internal static string active = "";
-        public static Scene GetActiveScene() { return new Scene { name = active }; }
         public static void LoadScene(string sceneName) { Engine.pendingScene = sceneName; Engine.pendingOp = null; }
-        public static void LoadScene(string sceneName, LoadSceneMode mode) { LoadScene(sceneName); }
         public static AsyncOperation LoadSceneAsync(string sceneName)
         {
             var op = new AsyncOperationScene();
             Engine.pendingScene = sceneName; Engine.pendingOp = op;
             return op;
         }
-        public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode) { return LoadSceneAsync(sceneName); }
     }
 }

@@ -74,7 +74,7 @@ public class Pack : MonoBehaviour {
     }
 
     private void sureSell (Alert.Flag flag) {
-        if (flag == Alert.Flag.YES) {
+        if (flag == Alert.Flag.Sure) {
             if (locked || halted) {
                 return;
             }

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine.UI;
 using static CsNetwork.Mission;
+using CsNetwork;
 using RenneVo.Data;
 
 public class RollNewItem : MonoBehaviour
@@ -84,7 +85,7 @@ public class RollNewItem : MonoBehaviour
         RollIn info = new RollIn();
         info.BoxId = boxData.BoxId;
         info.ItemId = data.EquipItemInfo.ItemId;
-        info.Type = RollType.Abandon;
+        info.Type = RollType.ROLL_TYPE_ABANDON;
         AppGame.app.netWork.virtualconn.SendAndProcess(ProtoAuto.MissionRollKey, info, abandonDataOut);
     }
 

@@ -405,7 +405,7 @@ public class Team : MonoBehaviour
     {
         locked = false;
         TeamApplyOut backData = data as TeamApplyOut;
-        if (backData.Res == TeamJoinResult.TEAM_JOIN_SUCCESS)
+        if (backData.Res == TeamApplyResult.TEAM_APPLY_SUCCESS)
         {
             for (int i = 0; i < items.Count; i++)
             {
