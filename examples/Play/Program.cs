@@ -2,6 +2,7 @@
 // shows the screen as text and takes the user's taps from standard input.
 using System;
 using System.Globalization;
+using System.Threading;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
@@ -31,7 +32,7 @@ public static class Program
         }
         Scenes.Register();
         SceneManager.LoadScene(scene);
-        EngineHost.Advance(1f);
+        Wait(1f);
         Console.WriteLine("commands: show, click PATH, down PATH, up PATH, type PATH TEXT, tap PATH, gui LABEL, wait SECONDS, quit");
         string line;
         while ((line = Console.ReadLine()) != null)
@@ -59,7 +60,7 @@ public static class Program
             case "show":
                 foreach (GameObject root in EngineHost.roots) Console.Write(EngineHost.Screen(root));
                 break;
-            case "wait": EngineHost.Advance(float.Parse(arg, CultureInfo.InvariantCulture)); break;
+            case "wait": Wait(float.Parse(arg, CultureInfo.InvariantCulture)); break;
             case "gui": EngineHost.PressGui(words.Length > 2 ? arg + " " + words[2] : arg); break;
             case "click": EngineHost.Click(Find(arg)); break;
             case "down": EngineHost.Down(Find(arg)); break;
@@ -67,6 +68,16 @@ public static class Program
             case "tap": EngineHost.Tap(Find(arg)); break;
             case "type": EngineHost.Type(Find(arg), words.Length > 2 ? words[2] : ""); break;
             default: Console.WriteLine("unknown command: " + words[0]); break;
+        }
+    }
+
+    // Interactive play runs in real time, as Unity does, so the servers have time to answer.
+    static void Wait(float seconds)
+    {
+        for (float t = 0; t < seconds; t += EngineHost.frameTime)
+        {
+            EngineHost.Advance(EngineHost.frameTime);
+            Thread.Sleep((int)(EngineHost.frameTime * 1000));
         }
     }
 

@@ -14,6 +14,7 @@ namespace GameServer
 				else if (args[i] == "--passport-port") passportPort = int.Parse(args[++i]);
 			}
 			var servers = StandInServers.Start(gamePort, passportPort);
+			servers.LogReceived = true;
 			Console.WriteLine("game server 127.0.0.1:" + servers.GamePort);
 			Console.WriteLine("passport " + servers.PassportUrl);
 			Thread.Sleep(Timeout.Infinite);

@@ -30,6 +30,7 @@ namespace GameServer
 		// the state of a game port outlives Stop, so Stop + Start on the same ports is a server restart
 		static readonly Dictionary<int, World> kept = new Dictionary<int, World>();
 
+		public bool LogReceived;
 		public List<(string key, IProtoObject msg)> Received = new List<(string key, IProtoObject msg)>();
 		public int GamePort { get; private set; }
 		public int PassportPort { get; private set; }
@@ -127,6 +128,7 @@ namespace GameServer
 			var msg = h.make();
 			msg.Unmarshal(body, n);
 			lock (Received) Received.Add((key, msg));
+			if (LogReceived) Console.WriteLine("received " + key + " on " + id);
 			lock (world) {
 				Session s;
 				if (!conn.Sessions.TryGetValue(id, out s)) conn.Sessions[id] = s = new Session { Conn = conn, Id = id };

@@ -30,7 +30,7 @@ namespace UnityEngine
             Time.fixedTime = 0f;
             Engine.guiPress = null; Engine.guiPending = null; Engine.tapPending = null; Engine.tapPhase = 0;
             Input.BeginFrame();
-            Engine.pendingScene = null; Engine.pendingOp = null; Resources.cache.Clear();
+            Engine.pendingScene = null; Engine.pendingOp = null; Resources.cache.Clear(); Camera.cached = null;
             lock (log) log.Clear();
             PlayerPrefs.Reload();
         }
@@ -62,7 +62,7 @@ namespace UnityEngine
         public static void Up(GameObject go) { Pointer(go, EventSystems.ExecuteEvents.pointerUpHandler); }
         static void Pointer<T>(GameObject go, EventSystems.ExecuteEvents.EventFunction<T> f) where T : EventSystems.IEventSystemHandler
         {
-            if (!go.activeInHierarchy) { Debug.LogWarning("pointer event ignored: " + go.name + " is not active"); return; }
+            if (!go.activeInHierarchy) throw new InvalidOperationException(go.name + " is not active");
             var data = new EventSystems.PointerEventData(EventSystems.EventSystem.current) { position = Input.mousePosition, pointerPress = go, pointerEnter = go };
             Engine.Guard(() => EventSystems.ExecuteEvents.ExecuteHierarchy(go, data, f));
             Engine.FlushDestroys();
@@ -76,6 +76,7 @@ namespace UnityEngine
         public static void Type(GameObject go, string text)
         {
             var f = go.GetComponent<UI.InputField>();
+            if (f == null) throw new InvalidOperationException(go.name + " has no InputField");
             Engine.Guard(() => f.SetTextFromHost(text));
             Engine.FlushDestroys();
         }
@@ -300,13 +301,19 @@ namespace UnityEngine
             var c = (Component)Activator.CreateInstance(type, true);
             c.go = go;
             go.comps.Add(c);
-            if (c is MonoBehaviour m) { behaviours.Add(m); startQueue.Add(m); }
+            Register(c);
             if (fill && filling.Add(type))
             {
                 try { Fill(c, go); } finally { filling.Remove(type); }
             }
             if (go.activeInHierarchy) Awaken(c);
             return c;
+        }
+
+        // Only scripts get player-loop calls; the engine's own components have no messages.
+        static void Register(Component c)
+        {
+            if (c is MonoBehaviour m && c.GetType().Assembly != engineAsm) { behaviours.Add(m); startQueue.Add(m); }
         }
 
         internal static void Awaken(Component c)
@@ -389,7 +396,7 @@ namespace UnityEngine
         // ---------- serialized fields ----------
         internal static bool IsSerialized(FieldInfo f)
         {
-            if (f.IsStatic || f.IsInitOnly || f.IsLiteral || (f.Attributes & FieldAttributes.NotSerialized) != 0) return false;
+            if (f.IsStatic || f.IsInitOnly || f.IsLiteral || f.IsDefined(typeof(NonSerializedAttribute), false)) return false;
             if (!f.IsPublic && !f.IsDefined(typeof(SerializeField), false)) return false;
             return SerializableType(f.FieldType);
         }
@@ -536,7 +543,7 @@ namespace UnityEngine
                 if (c is Transform || c.destroyed) continue;
                 var n = (Component)Activator.CreateInstance(c.GetType(), true);
                 n.go = g; g.comps.Add(n); map[c] = n;
-                if (n is MonoBehaviour m) { behaviours.Add(m); startQueue.Add(m); }
+                Register(n);
             }
             foreach (var ch in src.tr.children)
             {
@@ -634,6 +641,7 @@ namespace UnityEngine
                 return;
             }
             foreach (var g in SceneRoots().ToArray()) if (!g.dontDestroy) DoDestroy(g);
+            Camera.cached = null;
             Guard(build);
             if (op != null) op.Finish();
         }

@@ -42,12 +42,7 @@ namespace UnityEngine.EventSystems
 
     public class EventSystem : UIBehaviour
     {
-        static EventSystem cur;
-        public static EventSystem current
-        {
-            get { if (!cur) cur = new GameObject("EventSystem").AddComponent<EventSystem>(); return cur; }
-            set { cur = value; }
-        }
+        public static EventSystem current { get; set; }
     }
 
     public class BaseEventData

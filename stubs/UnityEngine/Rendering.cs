@@ -7,8 +7,8 @@ namespace UnityEngine
     public class Camera : Behaviour
     {
         public float fieldOfView { get; set; } = 60f;
-        static Camera cached;
-        // The first enabled camera tagged MainCamera; a scene without one gets a plain one.
+        internal static Camera cached;
+        // The first enabled camera tagged MainCamera; without one, a plain camera outside the scene.
         public static Camera main
         {
             get
@@ -17,8 +17,7 @@ namespace UnityEngine
                 foreach (var root in Engine.SceneRoots())
                     foreach (var c in root.GetComponentsInChildren<Camera>())
                         if (c.enabled && c.gameObject.tag == "MainCamera") return cached = c;
-                var g = new GameObject("Main Camera") { tag = "MainCamera" };
-                return cached = g.AddComponent<Camera>();
+                return cached = new GameObject("Main Camera", false) { tag = "MainCamera" }.AddComponent<Camera>();
             }
         }
         float Focal { get { return Screen.height * 0.5f / (float)Math.Tan(fieldOfView * Mathf.Deg2Rad * 0.5f); } }

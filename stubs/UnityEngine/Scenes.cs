@@ -80,7 +80,7 @@ namespace UnityEngine
                 for (int i = ti.Properties.Count - 1; i >= 0; i--)
                 {
                     var f = ti.Properties[i].AttributeProvider as FieldInfo;
-                    if (f == null || (f.Attributes & FieldAttributes.NotSerialized) != 0) ti.Properties.RemoveAt(i);
+                    if (f == null || f.IsDefined(typeof(NonSerializedAttribute), false)) ti.Properties.RemoveAt(i);
                 }
                 foreach (var f in Engine.AllFields(ti.Type, null))
                 {
