@@ -17,6 +17,15 @@ namespace GameServer
 			servers.LogReceived = true;
 			Console.WriteLine("game server 127.0.0.1:" + servers.GamePort);
 			Console.WriteLine("passport " + servers.PassportUrl);
+			// "restart" on standard input stops and starts both servers on the same ports, state kept.
+			string line;
+			while ((line = Console.ReadLine()) != null) {
+				if (line.Trim() != "restart") continue;
+				servers.Stop();
+				servers = StandInServers.Start(gamePort, passportPort);
+				servers.LogReceived = true;
+				Console.WriteLine("restarted");
+			}
 			Thread.Sleep(Timeout.Infinite);
 		}
 	}

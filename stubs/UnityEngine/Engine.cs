@@ -23,6 +23,7 @@ namespace UnityEngine
 
         public static void Reset()
         {
+            foreach (var b in Engine.behaviours.ToArray()) if (b.awoken && !b.destroyed) Engine.Call(b, "OnApplicationQuit");
             foreach (var g in Engine.roots.ToArray()) Engine.DoDestroy(g);
             Engine.roots.Clear(); Engine.behaviours.Clear(); Engine.startQueue.Clear(); Engine.coroutines.Clear(); Engine.invokes.Clear(); Engine.destroys.Clear();
             Engine.now = 0; Engine.fixedNow = 0; Engine.target = 0; Engine.frame = 0;
@@ -107,7 +108,7 @@ namespace UnityEngine
         internal static GameObject tapPending, tapTarget;
         internal static int tapPhase;
         internal static string pendingScene;
-        internal static SceneManagement.AsyncOperationScene pendingOp;
+        internal static AsyncOperation pendingOp;
         static readonly Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
         static readonly HashSet<Type> filling = new HashSet<Type>();
 
@@ -437,7 +438,11 @@ namespace UnityEngine
                     && (f.DeclaringType.Assembly == engineAsm ? f.Name != "parentT" : IsSerialized(f))).ToArray();
             return r;
         }
-        static object New(Type t) { return Activator.CreateInstance(t, true); }
+        static object New(Type t)
+        {
+            if (t.IsValueType || t.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null) return Activator.CreateInstance(t, true);
+            return System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(t);
+        }
 
         static int Count(Type owner, string field, bool unityElems)
         {
@@ -480,7 +485,7 @@ namespace UnityEngine
                         else if (IsSerializableClass(et)) { var o = New(et); Fill(o, owner, depth + 1); list[i] = o; }
                     }
                 }
-                else if (IsSerializableClass(ft) || typeof(Events.UnityEventBase).IsAssignableFrom(ft))
+                else if (IsSerializableClass(ft) || typeof(Events.UnityEventBase).IsAssignableFrom(ft) && !ft.IsAbstract)
                 {
                     if (cur == null) { cur = New(ft); f.SetValue(target, cur); }
                     Fill(cur, owner, depth + 1);
@@ -643,7 +648,7 @@ namespace UnityEngine
             foreach (var g in SceneRoots().ToArray()) if (!g.dontDestroy) DoDestroy(g);
             Camera.cached = null;
             Guard(build);
-            if (op != null) op.Finish();
+            if (op != null) op.done = true;
         }
     }
 

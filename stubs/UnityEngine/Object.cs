@@ -41,6 +41,15 @@ namespace UnityEngine
         public static void Destroy(Object obj, float t) { if (Alive(obj)) Engine.ScheduleDestroy(obj, t); }
         public static void DestroyObject(Object obj, float t) { Destroy(obj, t); }
         public static void DestroyImmediate(Object obj) { if (Alive(obj)) Engine.DoDestroy(obj); }
+        public static T FindObjectOfType<T>() where T : Object
+        {
+            foreach (var root in EngineHost.roots)
+            {
+                var found = root.GetComponentsInChildren(typeof(T), false);
+                if (found.Length > 0) return (T)(Object)found[0];
+            }
+            return null;
+        }
         public static void DontDestroyOnLoad(Object target)
         {
             var go = target as GameObject ?? (target as Component)?.go;
@@ -121,6 +130,7 @@ namespace UnityEngine
     {
         internal GameObject go;
         internal bool awoken, started;
+        internal Action[] loop;
 
         public GameObject gameObject { get { return go; } }
         public Transform transform { get { return go != null ? go.tr : this as Transform; } }
@@ -150,8 +160,6 @@ namespace UnityEngine
 
     public class MonoBehaviour : Behaviour
     {
-        internal Action[] loop;
-
         public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
         public void StopCoroutine(Coroutine routine) { if (routine != null) routine.done = true; }
 
@@ -182,11 +190,7 @@ namespace UnityEngine
             get { return parentT != null ? parentT.rotation * lr : lr; }
             set { lr = parentT != null ? Quaternion.Inverse(parentT.rotation) * value : value; }
         }
-        public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
         public Vector3 lossyScale { get { return parentT != null ? Vector3.Scale(parentT.lossyScale, ls) : ls; } }
-        public Vector3 forward { get { return rotation * Vector3.forward; } set { rotation = Quaternion.LookRotation(value); } }
-        public Vector3 up { get { return rotation * Vector3.up; } }
-        public Vector3 right { get { return rotation * Vector3.right; } }
 
         public Vector3 TransformPoint(Vector3 p)
         {

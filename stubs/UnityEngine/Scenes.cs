@@ -94,18 +94,8 @@ namespace UnityEngine
             });
             return new JsonSerializerOptions { IncludeFields = true, TypeInfoResolver = r };
         }
-        public static string ToJson(object obj) { return ToJson(obj, false); }
-        public static string ToJson(object obj, bool prettyPrint)
-        {
-            if (obj == null) return "";
-            return JsonSerializer.Serialize(obj, obj.GetType(), new JsonSerializerOptions(options) { WriteIndented = prettyPrint });
-        }
-        public static T FromJson<T>(string json) { return (T)FromJson(json, typeof(T)); }
-        public static object FromJson(string json, Type type)
-        {
-            if (string.IsNullOrEmpty(json)) return null;
-            return JsonSerializer.Deserialize(json, type, options);
-        }
+        public static string ToJson(object obj) { return obj == null ? "" : JsonSerializer.Serialize(obj, obj.GetType(), options); }
+        public static T FromJson<T>(string json) { return string.IsNullOrEmpty(json) ? default(T) : JsonSerializer.Deserialize<T>(json, options); }
         public static void FromJsonOverwrite(string json, object objectToOverwrite)
         {
             var fresh = JsonSerializer.Deserialize(json, objectToOverwrite.GetType(), options);
@@ -186,7 +176,7 @@ namespace UnityEngine
             lock (pending) pending.Add(task);
         }
         static readonly List<Task> pending = new List<Task>();
-        // A request completes within the frame it was sent in: the loop waits for it (wall clock, at most 10 s).
+        // Each frame first waits (wall clock, at most 10 s) for the requests sent before it, so a WWW is done one frame later.
         internal static void WaitPending()
         {
             Task[] ts;
@@ -214,17 +204,12 @@ namespace UnityEngine
 
 namespace UnityEngine.SceneManagement
 {
-    internal sealed class AsyncOperationScene : AsyncOperation
-    {
-        internal void Finish() { done = true; }
-    }
-
     public static class SceneManager
     {
         public static void LoadScene(string sceneName) { Engine.pendingScene = sceneName; Engine.pendingOp = null; }
         public static AsyncOperation LoadSceneAsync(string sceneName)
         {
-            var op = new AsyncOperationScene();
+            var op = new AsyncOperation();
             Engine.pendingScene = sceneName; Engine.pendingOp = op;
             return op;
         }
