@@ -415,7 +415,7 @@ public class Main : MonoBehaviour
             if (MiniMap.isJustAttackBossSucced)
             {
                 toolbar.moveNextMissionCenter();
-                MiniMap.isJustAttackBossSucced = true;
+                MiniMap.isJustAttackBossSucced = false;
             }
             if (EquipGuide.needGuiding)
             {

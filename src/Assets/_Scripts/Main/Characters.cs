@@ -19,7 +19,7 @@ public class Characters : MonoBehaviour
 			this.heros[i] = hero;
 			if (i == 0)
 			{
-				if (Main.instance.status == PlayStatus.meet)
+				if (Main.instance.status == Main.GameStatus.meet)
 				{
 					this.heros[i].MeetNPC();
 				}
@@ -28,7 +28,7 @@ public class Characters : MonoBehaviour
 					this.heros[i].Running();
 				}
 			}
-			else if (Main.instance.status == PlayStatus.meet)
+			else if (Main.instance.status == Main.GameStatus.meet)
 			{
 				this.heros[i].MeetPlayer();
 			}
@@ -37,7 +37,7 @@ public class Characters : MonoBehaviour
 				this.heros[i].Running();
 			}
 		}
-		if (Main.instance.status == PlayStatus.meet)
+		if (Main.instance.status == Main.GameStatus.meet)
 		{
 			Vector3[] array = new Vector3[]
 			{
@@ -57,7 +57,7 @@ public class Characters : MonoBehaviour
 		{
 			this.ResetPos(true);
 		}
-		Main.AimHero((Main.instance.status != PlayStatus.meet) ? -1 : 0, true);
+		Main.AimHero((Main.instance.status != Main.GameStatus.meet) ? -1 : 0, true);
 		Main.instance.toolbar.renderTeam(this.heros);
 	}
 
@@ -178,10 +178,10 @@ public class Characters : MonoBehaviour
 					hero.initHit = ((hero.level >= 15) ? 0.95f : 1f) + TableJob.getHitRate((int)hero.theJob);
 					hero.initCrit = TableJob.getCritRate((int)hero.theJob);
 					hero.initDodge = TableJob.getDodgeRate((int)hero.theJob);
-					hero.hitLevel = (float)fighterInit.HitLevel;
-					hero.dodgeLevel = (float)fighterInit.DodgeLevel;
-					hero.critLevel = (float)fighterInit.CritialLevel;
-					hero.blockLevel = (float)fighterInit.BlockLevel;
+					hero.hitLevel = fighterInit.HitLevel;
+					hero.dodgeLevel = fighterInit.DodgeLevel;
+					hero.critLevel = fighterInit.CritialLevel;
+					hero.blockLevel = fighterInit.BlockLevel;
 					hero.hitRatio = TableLevelCoefficient.getHitLevelRate(hero.level);
 					hero.dodgeRatio = TableLevelCoefficient.getDodgeLevelRate(hero.level);
 					hero.critRatio = TableLevelCoefficient.getCritialLevelRate(hero.level);

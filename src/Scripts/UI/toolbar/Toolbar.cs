@@ -197,12 +197,12 @@ public class Toolbar : MonoBehaviour{
 	}
 
 	void initSkill(){
-		Skill.InfoIn dataOut = new Skill.InfoIn ();
+		CsNetwork.Skill.InfoIn dataOut = new CsNetwork.Skill.InfoIn ();
 		AppGame.app.netWork.virtualconn.SendAndProcess(ProtoAuto.SkillInfoKey, dataOut, skillDataOut);
 		
 	}
 	void skillDataOut(string key, IProtoObject data){
-		Skill.InfoOut dataOut = (Skill.InfoOut)data; 
+		CsNetwork.Skill.InfoOut dataOut = (CsNetwork.Skill.InfoOut)data; 
 		AppGame.app.data.skill.initData(dataOut);
 		renderNewEquip();
 	}
@@ -562,14 +562,14 @@ public class Toolbar : MonoBehaviour{
 
 		if (battleIng == true) {
 			taskPreview.SetActive(false);
-			if (Team.soFresh != Team.SortFresh.none) {
+			if (Team.soFresh != Team.TeamSoFresh.none) {
 				teamStatus.transform.parent.parent.gameObject.SetActive(true);
 				teamStatus.text = Team.tipMsg;
 			} else {
 				teamStatus.transform.parent.parent.gameObject.SetActive(false);
 			}
 		} else {
-			if (Team.soFresh != Team.SortFresh.none) {
+			if (Team.soFresh != Team.TeamSoFresh.none) {
 				teamStatus.transform.parent.parent.gameObject.SetActive(true);
 				teamStatus.text = Team.tipMsg;
 				taskPreview.SetActive(false);

@@ -1,0 +1,28 @@
+//流程标记，值为 Config.Process 的位；GO_MISSIONn / GO_BOSSn / GO_RE_MISSIONn 按副本顺序 1..19
+public enum ESetProcessKey : long
+{
+    PROCESS_KEY_MAIN = Config.Process.MainScene,
+    PROCESS_KEY_GO_BOSS = Config.Process.FirstMonster,
+    PROCESS_KEY_GO_FREEBOSS = Config.Process.FinishFirstMonster,
+    PROCESS_KEY_GO_CHALLENGE1 = Config.Process.ClickBoss,
+    PROCESS_KEY_GO_BOSS1 = Config.Process.FinishFirstBoss,
+    PROCESS_KEY_GO_MISSION2 = Config.Process.ClickVictory,
+    PROCESS_KEY_GO_CHALLENGE2 = Config.Process.ClickBoss2,
+    PROCESS_KEY_GO_MISSION3 = Config.Process.Forest3,
+    PROCESS_KEY_GO_BOSS4 = Config.Process.Forest4,
+    PROCESS_KEY_GO_BOSS5 = Config.Process.Forest5,
+    PROCESS_KEY_GO_BOSS6 = Config.Process.Forest6,
+    PROCESS_KEY_GO_BOSS7 = Config.Process.Forest7,
+    PROCESS_KEY_GO_BOSS8 = Config.Process.Forest8,
+    PROCESS_KEY_GO_MISSION9 = Config.Process.Forest9,
+    PROCESS_KEY_GO_BOSS10 = Config.Process.Forest10,
+    PROCESS_KEY_GO_MISSION11 = Config.Process.Forest11,
+    PROCESS_KEY_GO_MISSION12 = Config.Process.Forest12,
+    PROCESS_KEY_GO_MISSION13 = Config.Process.Forest13,
+    PROCESS_KEY_GO_MISSION14 = Config.Process.Forest14,
+    PROCESS_KEY_GO_RE_MISSION10 = Config.Process.Forest15,
+    PROCESS_KEY_GO_RE_MISSION11 = Config.Process.Forest16,
+    PROCESS_KEY_GO_RE_MISSION12 = Config.Process.Forest17,
+    PROCESS_KEY_GO_RE_MISSION13 = Config.Process.Forest18,
+    PROCESS_KEY_GO_RE_MISSION14 = Config.Process.Forest19,
+}
