@@ -2,14 +2,19 @@ using System;
 using System.IO;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using GameServer;
 using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
 
-// Each test: a fresh engine, a fresh device folder and fresh stand-in servers on free ports.
+// Each test: a fresh engine, a fresh device folder and fresh stand-in servers on free ports; the
+// scenes are the example host's, and the game starts from AppGame as the host starts it.
 public abstract class GameFixture : IDisposable
 {
-    protected readonly StandInServers servers = StandInServers.Start();
+    protected StandInServers servers = StandInServers.Start();
     protected readonly string device = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
+    readonly List<Peer> peers = new List<Peer>();
 
     protected GameFixture()
     {
@@ -22,6 +27,65 @@ public abstract class GameFixture : IDisposable
         Scenes.Register();
     }
 
+    protected static GameObject Find(string path)
+    {
+        GameObject go = EngineHost.Find(path);
+        Assert.True(go != null, "no active " + path);
+        return go;
+    }
+
+    // Runs the loop until the condition holds, at most that many simulated seconds; ten times faster
+    // than real time, so that the servers' answers arrive as they would.
+    protected static void Until(Func<bool> condition, float seconds = 30)
+    {
+        for (float t = 0; !condition(); t += EngineHost.frameTime)
+        {
+            Assert.True(t < seconds, "timed out");
+            EngineHost.Advance(EngineHost.frameTime);
+            Thread.Sleep(3);
+        }
+    }
+
+    // The start: AppGame signs in and shows the Login screen.
+    protected Login Start()
+    {
+        SceneManager.LoadScene(Scenes.Start);
+        Until(() => UnityEngine.Object.FindObjectOfType<Login>() != null);
+        EngineHost.Advance(0.5f);
+        return UnityEngine.Object.FindObjectOfType<Login>();
+    }
+
+    // Creates a role from a preview model (0, 1, 2 = roleId 4, 1, 5) and waits for the Main scene.
+    protected Main CreateRole(int model, string nick)
+    {
+        EngineHost.Tap(Find("roles" + model));
+        EngineHost.Advance(0.2f);
+        EngineHost.Type(Find("input"), nick);
+        EngineHost.Click(Find("btnCreate"));
+        return InMain();
+    }
+
+    protected static Main InMain()
+    {
+        Until(() => UnityEngine.Object.FindObjectOfType<Main>() != null && AppGame.app.isEnter);
+        EngineHost.Advance(0.5f);
+        return UnityEngine.Object.FindObjectOfType<Main>();
+    }
+
+    // A new player in the Main scene.
+    protected Main NewGame(string nick = "Alice", int model = 1)
+    {
+        Start();
+        return CreateRole(model, nick);
+    }
+
+    protected Peer Join(string nick, short roleId = 1)
+    {
+        Peer peer = Peer.Join(servers, nick, roleId);
+        peers.Add(peer);
+        return peer;
+    }
+
     protected List<T> Received<T>(string key) where T : class
     {
         lock (servers.Received) return servers.Received.Where(r => r.key == key).Select(r => r.msg as T).ToList();
@@ -30,6 +94,7 @@ public abstract class GameFixture : IDisposable
     public void Dispose()
     {
         EngineHost.Reset();
+        foreach (Peer peer in peers) peer.Dispose();
         servers.Stop();
         Directory.Delete(device, true);
     }
