@@ -58,7 +58,7 @@ public class ItemChange : MonoBehaviour
             go.transform.Find("AttrTxt").GetComponent<Text>().text = attr;
             go.transform.Find("Equiped").gameObject.SetActive(itemData.isEquiped);
             GameObject wearBtn = go.transform.Find("WearBtn").gameObject;
-            wearBtn.SetActive(!itemData.isEquiped);
+            wearBtn.SetActive(!itemData.isEquiped && itemData.level <= AppGame.app.data.player.level);
             EventTriggerListener.Get(wearBtn).onClick = delegate (GameObject btn) { clickWear(itemData); };
             items.Add(go);
         }

@@ -155,6 +155,7 @@ public class DataHandle
         }
         if (!ret.IsApply)
         {
+            AppGame.app.data.player.status = 0;
             if (ret.Result == TeamJoinResult.TEAM_JOIN_FULL)
                 Tip.Show("The team is full!");
             if (ret.Result == TeamJoinResult.TEAM_JOIN_APPLY_NOT_EXISTS)
@@ -262,7 +263,7 @@ public class DataHandle
             int levelStep = ret.Level - AppGame.app.data.player.level;
             for (int i = 0; i < levelStep; i++)
             {
-                num += TableRoleLevel.getNeedExp(AppGame.app.data.player.level + i) - AppGame.app.data.player.exp;
+                num += TableRoleLevel.getNeedExp(AppGame.app.data.player.level + i) - (i == 0 ? AppGame.app.data.player.exp : 0);
             }
             num += ret.Exp;
             AppGame.app.data.player.level = ret.Level;
@@ -307,7 +308,7 @@ public class DataHandle
                     break;
                 }
             }
-            if (!isExist)
+            if (!isExist && ret.Items[i].Num > 0)
             {
                 ItemData itemData = new ItemData();
                 itemList.Add(itemData);
@@ -383,5 +384,6 @@ public class DataHandle
         Tip.Show("Switch the copy location!");
         AppGame.app.data.team.placeMission = ret.MissionId;
         Main.instance.toolbar.renderMission();
+        Main.instance.toolbar.refreshMiniMap();
     }
 }

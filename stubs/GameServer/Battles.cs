@@ -161,6 +161,12 @@ namespace GameServer
 			}
 		}
 
+		// test-only: exp for a role, pushed as a battle's is
+		public void GiveExp(long pid, long exp)
+		{
+			lock (world) AddExp(world.Heroes[pid], exp);
+		}
+
 		IEnumerable<Box> BoxesOf(Hero h)
 		{
 			return world.Boxes.Where(b => b.Owners.Contains(h) && !b.Abandoned.Contains(h) && b.Info.AwardTime + BoxSeconds > Now());

@@ -75,6 +75,17 @@ namespace GameServer
 				.Select(r => r.skill_id).Distinct().ToList();
 		}
 
+		// test-only: an item put in the role's bag and pushed, as a drop would be
+		public void GiveItem(long pid, int itemId)
+		{
+			lock (world) {
+				var h = world.Heroes[pid];
+				var i = NewItem(ItemRow(itemId));
+				h.Items.Add(i);
+				ItemsChanged(h, new[] { i });
+			}
+		}
+
 		static CTItem ItemRow(int itemId) { return World.Rows<CTItem>(typeof(TableItem)).First(i => i.id == itemId); }
 
 		Item.PlayerItem NewItem(CTItem row, bool onBody = false)

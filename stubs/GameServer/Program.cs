@@ -17,9 +17,12 @@ namespace GameServer
 			servers.LogReceived = true;
 			Console.WriteLine("game server 127.0.0.1:" + servers.GamePort);
 			Console.WriteLine("passport " + servers.PassportUrl);
-			// "restart" on standard input stops and starts both servers on the same ports, state kept.
+			// "restart" on standard input stops and starts both servers on the same ports, state kept;
+			// "progress PID MISSION LEVEL" puts a role there (as SetProgress does for the tests).
 			string line;
 			while ((line = Console.ReadLine()) != null) {
+				var w = line.Trim().Split(' ');
+				if (w.Length == 4 && w[0] == "progress") servers.SetProgress(long.Parse(w[1]), int.Parse(w[2]), int.Parse(w[3]));
 				if (line.Trim() != "restart") continue;
 				servers.Stop();
 				servers = StandInServers.Start(gamePort, passportPort);

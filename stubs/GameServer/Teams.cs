@@ -227,7 +227,7 @@ namespace GameServer
 			if (h == null || string.IsNullOrEmpty(m.Msg)) return;
 			var o = new Mission.ChatOut { Pid = h.Pid, Nick = h.Nick, Msg = m.Msg, RoleId = (short)h.RoleId, Time = Now() };
 			Keep(h.Team.Chat, o);
-			PushTeam(h.Team, "Mission.Chat", o);
+			PushTeam(h.Team, "Mission.Chat", o, h);
 		}
 
 		void TeamChatHistory(Session s, Mission.ChatHistoryIn m)
@@ -236,6 +236,23 @@ namespace GameServer
 			var o = new Mission.ChatHistoryOut();
 			o.List.AddRange(s.Hero.Team.Chat);
 			Send(s, "Mission.ChatHistory", o);
+		}
+
+		// test-only: a role (and the team it leads) at that mission and level
+		public void SetProgress(long pid, int mission, int level)
+		{
+			lock (world) {
+				var h = world.Heroes[pid];
+				h.Mission = mission;
+				h.Level = level;
+				if (h.Team.LeaderPid == pid) h.Team.MissionId = h.Team.PlaceMissionId = mission;
+			}
+		}
+
+		// test-only: the chest a boss win at that mission gives the player's team
+		public long GiveBox(long pid, int mission)
+		{
+			lock (world) return NewBox(World.MissionRow(mission), world.Heroes[pid].Team.Members).Info.BoxId;
 		}
 
 		static void Keep<T>(List<T> list, T item)

@@ -37,6 +37,8 @@ namespace UnityEngine
         }
         public static void RegisterScene(string name, Action build) { Engine.scenes[name] = build; }
         public static void RegisterArrayCount(string componentTypeName, string fieldName, int count) { Engine.arrayCounts[componentTypeName + "." + fieldName] = count; }
+        // prefab data other than array counts: fills the Resources.Load template of that path (a path ending in / : of each template in that folder)
+        public static void RegisterPrefab(string path, Action<GameObject> fill) { Engine.prefabs[path] = fill; }
 
         public static void Advance(float seconds)
         {
@@ -102,6 +104,7 @@ namespace UnityEngine
         internal static readonly List<KeyValuePair<Object, double>> destroys = new List<KeyValuePair<Object, double>>();
         internal static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
         internal static readonly Dictionary<string, int> arrayCounts = new Dictionary<string, int>();
+        internal static readonly Dictionary<string, Action<GameObject>> prefabs = new Dictionary<string, Action<GameObject>>();
         internal static double now, fixedNow, target;
         internal static int frame;
         internal static string guiPending, guiPress;

@@ -21,7 +21,8 @@ namespace UnityEngine
         public override bool Equals(object other) { return other is Object o ? this == o : other == null && !this; }
         public override int GetHashCode() { return id; }
 
-        static bool Alive(Object o) { return (object)o != null && !o.destroyed; }
+        // a component made with new has no object behind it: Unity compares it equal to null
+        static bool Alive(Object o) { return (object)o != null && !o.destroyed && !(o is Component c && c.go == null); }
         public static implicit operator bool(Object o) { return Alive(o); }
         public static bool operator ==(Object a, Object b)
         {

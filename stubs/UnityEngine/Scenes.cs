@@ -37,6 +37,8 @@ namespace UnityEngine
                 var g = new GameObject(name, false) { asset = true, placeholder = true, activeF = false };
                 Type t;
                 if (BehaviourTypes().TryGetValue(name, out t)) g.AddComponent(t);
+                Action<GameObject> fill;
+                if (Engine.prefabs.TryGetValue(path, out fill) || Engine.prefabs.TryGetValue(path.Substring(0, path.Length - name.Length), out fill)) fill(g);
                 o = g;
             }
             else if (typeof(Component).IsAssignableFrom(systemTypeInstance))

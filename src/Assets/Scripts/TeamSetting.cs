@@ -217,7 +217,6 @@ public class TeamSetting : MonoBehaviour
 
     void renderLevel()
     {
-        minDropdown.ClearOptions();
         maxDropdown.ClearOptions();
         List<string> tempMinList = new List<string>();
         List<string> tempMaxList = new List<string>();
@@ -255,7 +254,7 @@ public class TeamSetting : MonoBehaviour
             maxs.Add(20);
             tempMaxList.Add("Level " + 20);
         }
-        minDropdown.AddOptions(tempMinList);
+        if (minDropdown.options.Count == 0) minDropdown.AddOptions(tempMinList);
         maxDropdown.AddOptions(tempMaxList);
     }
 }

@@ -29,9 +29,11 @@ public class Victory : MonoBehaviour
     private void render(int lastMission, Mission.BattleResultOut result)
     {
         this.lastMission = lastMission;
-        missionTxt.text = TableMission.getArea(lastMission) + "";
-        expTxt.text = "+" + TableMission.getBossExp(lastMission);
-        goldTxt.text = "+" + TableMission.getBossGold(lastMission);
+        //刚通过的boss关卡
+        int mission = AppGame.app.data.team.teamMission;
+        missionTxt.text = TableMission.getArea(mission) + "";
+        expTxt.text = "+" + TableMission.getBossExp(mission);
+        goldTxt.text = "+" + TableMission.getBossGold(mission);
         List<string> items = new List<string>();
         for (int i = 0; i < result.AwardItems.Count; i++)
         {

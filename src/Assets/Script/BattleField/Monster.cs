@@ -57,17 +57,6 @@ public class Monster : Avatar
 		}
 	}
 
-	public override void StartBattle(bool isAtk)
-	{
-		appearing = false;
-		//技能只来自服务器的FighterInit
-		if (skillId1 <= 0) skill1 = null;
-		if (skillId2 <= 0) skill2 = null;
-		if (skillId3 <= 0) skill3 = null;
-		if (skillId4 <= 0) skill4 = null;
-		base.StartBattle(isAtk);
-	}
-
 	public void Win()
 	{
 		ClearBuff();

@@ -86,6 +86,7 @@ public class RollNewItem : MonoBehaviour
         info.BoxId = boxData.BoxId;
         info.ItemId = data.EquipItemInfo.ItemId;
         info.Type = RollType.ROLL_TYPE_ABANDON;
+        sent = info;
         AppGame.app.netWork.virtualconn.SendAndProcess(ProtoAuto.MissionRollKey, info, abandonDataOut);
     }
 
@@ -99,12 +100,28 @@ public class RollNewItem : MonoBehaviour
         RollIn info = new RollIn();
         info.BoxId = boxData.BoxId;
         info.ItemId = data.EquipItemInfo.ItemId;
+        sent = info;
         AppGame.app.netWork.virtualconn.SendAndProcess(ProtoAuto.MissionRollKey, info, rollDataOut);
+    }
+
+    RollIn sent;
+
+    // a waiting call gets the first Roll frame, which may be a teammate's roll: record it and ask again
+    bool teammates(RollOut dat, CsNetwork.VirtualConn.ProcessDelegate wait)
+    {
+        if (dat.Pid == AppGame.app.data.player.playerId) return false;
+        RollItem item = dat.BoxId == boxData.BoxId ? boxData.Items.Find(x => x.EquipItemInfo.ItemId == dat.ItemId) : null;
+        RollResult r = item == null ? null : item.Rolls.Find(x => x.Pid == dat.Pid);
+        if (r != null) r.Roll = dat.Roll;
+        if (onRefresh != null) onRefresh(boxData);
+        AppGame.app.netWork.virtualconn.SendAndProcess(ProtoAuto.MissionRollKey, sent, wait);
+        return true;
     }
 
     void abandonDataOut(string key, CsNetwork.IProtoObject data)
     {
         RollOut dat = (RollOut)data;
+        if (teammates(dat, abandonDataOut)) return;
 
         for (int i = 0; i < this.data.Rolls.Count; i++)
         {
@@ -134,6 +151,7 @@ public class RollNewItem : MonoBehaviour
     void rollDataOut(string key, CsNetwork.IProtoObject data)
     {
         RollOut dat = (RollOut)data;
+        if (teammates(dat, rollDataOut)) return;
 
         for (int i = 0; i < this.data.Rolls.Count; i++)
         {

@@ -62,7 +62,7 @@ public class MyTeam : MonoBehaviour {
         expTxt.GetComponent<ContentSizeFitter>().SetLayoutHorizontal();
         expTxt.transform.parent.GetComponent<ContentSizeFitter>().SetLayoutHorizontal();
 
-        LvTxt.text = "Lv10-50";
+        LvTxt.text = "Lv" + AppGame.app.data.team.JoinLevelMin + "-" + AppGame.app.data.team.JoinLevelMax;
         LvTxt.GetComponent<ContentSizeFitter>().SetLayoutHorizontal();
         LvTxt.transform.parent.GetComponent<ContentSizeFitter>().SetLayoutHorizontal();
         string name = AppGame.app.data.team.leaderName;

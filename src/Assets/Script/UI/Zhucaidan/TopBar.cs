@@ -30,6 +30,7 @@ public class TopBar : MonoBehaviour {
 	void Start() {
 		AppGame.app.gameEvent.addListner (EventManage.EventType.expChange, expChange);
 		AppGame.app.gameEvent.addListner (EventManage.EventType.transfer, expChange);
+		AppGame.app.gameEvent.addListner (EventManage.EventType.coinsChange, expChange);
 		AppGame.app.gameEvent.addListner (EventManage.EventType.refreshFightNum, fightNumChange);
 	}
 	
@@ -84,6 +85,7 @@ public class TopBar : MonoBehaviour {
 	void OnDestroy () {
 		AppGame.app.gameEvent.removeListner (EventManage.EventType.expChange, expChange);
 		AppGame.app.gameEvent.removeListner (EventManage.EventType.transfer, expChange);
+		AppGame.app.gameEvent.removeListner (EventManage.EventType.coinsChange, expChange);
 		AppGame.app.gameEvent.removeListner (EventManage.EventType.refreshFightNum, fightNumChange);
 	}
 

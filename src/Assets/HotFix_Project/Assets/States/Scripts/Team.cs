@@ -287,7 +287,6 @@ public class Team : MonoBehaviour
         }
         else if (locked) { return; }
         Tip.Show("joining");
-        locked = true;
         AppGame.app.data.player.status = 2;
         MissionTeamJoinIn send = new MissionTeamJoinIn();
         send.Id = teamId;
@@ -335,7 +334,6 @@ public class Team : MonoBehaviour
         }
         else if (locked) { return; }
         Tip.Show("joining");
-        locked = true;
         AppGame.app.data.player.status = 2;
         MissionTeamJoinIn send = new MissionTeamJoinIn();
         send.Id = teamId;
