@@ -1,4 +1,5 @@
 // Stands in for the game server's battle and chest keys: fighters and seed, awards, team chests and loot rolls.
+using System;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -80,6 +81,7 @@ namespace GameServer
 				b.Won = true;
 				var t = h.Team;
 				if (b.Mission > t.MissionId) t.MissionId = b.Mission;
+				t.PlaceMissionId = t.MissionId;
 				if (world.Passed.Add(b.Mission)) {
 					var first = new Mission.NotifyMissionFirstPassOut { MissionId = (short)b.Mission, FirstTeamName = t.Name };
 					foreach (var x in world.Heroes.Values) Push(x, "Mission.NotifyMissionFirstPass", first);
@@ -137,7 +139,7 @@ namespace GameServer
 				Ftype = Mission.FightType.FIGHT_TYPE_ATTACK, RoleBaseInfo = BaseInfo(h),
 				Health = TableJobAddData.getHealth(j, l) + Add(1), MaxHealth = TableJobAddData.getHealth(j, l) + Add(1),
 				Attack = TableJobAddData.getAttack(j, l) + Add(2), Defend = TableJobAddData.getDefend(j, l) + Add(3),
-				Energy = (short)TableJobAddData.getEnergy(j, l), Speed = (short)(TableJobAddData.getSpeed(j, l) * 10000),
+				Energy = (short)TableJobAddData.getEnergy(j, l), Speed = (short)Math.Round(TableJobAddData.getSpeed(j, l) * 10000),
 				CritialLevel = (int)TableJobAddData.getCritialLevel(j, l) + Add(5), DodgeLevel = (int)TableJobAddData.getDodgeLevel(j, l) + Add(6),
 				HitLevel = (int)TableJobAddData.getHitLevel(j, l) + Add(7), BlockLevel = (int)TableJobAddData.getBlockLevel(j, l) + Add(8),
 				NormalSkill = k[0], SpecialSkill1 = k[1], SpecialSkill2 = k[2], SpecialSkill3 = k[3], SpecialSkill4 = k[4],
@@ -155,7 +157,7 @@ namespace GameServer
 				yield return new Mission.FighterInit {
 					Ftype = Mission.FightType.FIGHT_TYPE_DEFEND, RoleBaseInfo = new Mission.RoleBaseInfo { RoleId = (short)e.id, Nick = e.name, Level = (short)e.level },
 					X = (short)TableEnemyGroupForm.getPosX(id), Y = (short)TableEnemyGroupForm.getPosY(id),
-					Health = e.health, MaxHealth = e.health, Attack = e.attack, Defend = e.defend, Speed = (short)(e.speed * 10000),
+					Health = e.health, MaxHealth = e.health, Attack = e.attack, Defend = e.defend, Speed = (short)Math.Round(e.speed * 10000),
 					CritialLevel = e.critial_level, DodgeLevel = e.dodge_level, HitLevel = e.hit_level, BlockLevel = e.block_level,
 					NormalSkill = (short)e.normal_skill, SpecialSkill1 = (short)e.special_skill1, SpecialSkill2 = (short)e.special_skill2 };
 			}

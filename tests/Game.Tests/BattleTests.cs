@@ -104,6 +104,9 @@ public class BattleTests : GameFixture
         }
         Until(() => EngineHost.Find("DefeatedTip(Clone)") != null);
         Assert.Equal(9, AppGame.app.data.team.teamMission);
+        // no Victory holds a level's splash back after a loss
+        servers.GiveExp(Me.playerId, TableRoleLevel.getNeedExp(1));
+        Until(() => EngineHost.Find("LevelUp(Clone)") != null);
     }
 
     [Fact]
@@ -136,10 +139,12 @@ public class BattleTests : GameFixture
     [Fact]
     public void The_same_fighters_and_seed_give_the_same_battle()
     {
-        Main main = Player(4, 2);
+        // a boss too strong to beat, whose skill picks a random target: a long battle that the seed steers
+        Main main = Player(6, 2);
         IProtoObject start = null;
-        var handler = (CsNetwork.VirtualConn.ProcessDelegate)Delegate.CreateDelegate(typeof(CsNetwork.VirtualConn.ProcessDelegate), main, "StartBattleOut");
-        CsNetwork.VirtualConn.AddProcesslist(ProtoAuto.MissionStartBattleKey, (k, d) => handler(k, start = d));
+        var handler = (VirtualConn.ProcessDelegate)Delegate.CreateDelegate(typeof(VirtualConn.ProcessDelegate), main, "StartBattleOut");
+        VirtualConn.AddProcesslist(ProtoAuto.MissionStartBattleKey, (k, d) => handler(k, start = start ?? d));
+        EngineHost.Click(Find("bossBtn"));
         string first = Outcome(main);
         Until(() => main.status == Main.GameStatus.forward);
         handler(ProtoAuto.MissionStartBattleKey, start);
@@ -148,7 +153,7 @@ public class BattleTests : GameFixture
 
     static string Outcome(Main main)
     {
-        Fight(main);
+        Assert.False(Fight(main));
         return BattleField.instance.loopFrame + ":" + string.Join(",", main.monster.monsters.Concat<Avatar>(main.character.heros).Select(a => a.health));
     }
 }

@@ -192,7 +192,7 @@ public class HudTests : GameFixture
         for (int i = 0; i < 5; i++)
         {
             Assert.Equal((i + 1) + "/5", Text("answerProgressTxt"));
-            Find("answers" + (i % 4)).GetComponent<Toggle>().isOn = true;
+            EngineHost.Click(Find("answers" + (i % 4)));
             EngineHost.Click(Find("nextBtn"));
         }
         Assert.NotNull(EngineHost.Find("complete"));
@@ -234,6 +234,7 @@ public class HudTests : GameFixture
     {
         NewGame();
         EngineHost.Reset();
+        System.Threading.Thread.Sleep(300); // the server sees the player leave, then three minutes and more pass
         servers.ClockOffset = 200;
         Start();
         EngineHost.Click(Find("btnStart"));

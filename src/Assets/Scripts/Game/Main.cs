@@ -333,6 +333,7 @@ public class Main : MonoBehaviour
         lastBattleWin = output.IsWin;
         if (!output.IsWin)
         {
+            Victory.waitingShow = false;
             chanllegeBossDefeatedNumm++;
             if (EquipGuide.needGuiding)
             {
