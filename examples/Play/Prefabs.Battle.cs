@@ -12,10 +12,13 @@ public static partial class Prefabs
             Hero hero = g.GetComponent<Hero>();
             hero.isHero = true;
             hero.theJob = (TableJob.Job)TableRole.getJob(int.Parse(g.name));
-            Fighter(hero, Array.IndexOf(new[] { 1, 3, 10, 11, 12, 17, 18, 19 }, (int)hero.theJob) >= 0);
+            Fighter(hero, Array.IndexOf(Ranged, hero.theJob) >= 0);
         });
         EngineHost.RegisterPrefab("Monsters/", g => Fighter(g.GetComponent<Monster>(), false));
     }
+
+    static readonly TableJob.Job[] Ranged = { TableJob.Job.Mage, TableJob.Job.Hunter, TableJob.Job.TempSaman, TableJob.Job.TempArcher,
+        TableJob.Job.TempHunter, TableJob.Job.Ranger, TableJob.Job.Shaman, TableJob.Job.Element };
 
     // melee fighters stand in front and walk up to their target; ranged ones stay behind and shoot
     static void Fighter(Avatar a, bool ranged)
