@@ -1,5 +1,6 @@
 using System.Linq;
 using CsNetwork;
+using RenneVo.Data;
 using UnityEngine;
 using Xunit;
 
@@ -295,11 +296,11 @@ public class TeamTests : GameFixture
         EngineHost.Click(Find("selectLockGo"));
         Assert.Contains("Not met the team condition!", Screen());
         EngineHost.Click(Find("passs2/passPrefab(Clone)"));
-        Assert.Contains(TableMissionArea(3), EngineHost.Screen(map));
+        Assert.Contains(TableMission.getArea(3), EngineHost.Screen(map));
         EngineHost.Click(Find("selectGoBtn"));
         Until(() => AppGame.app.data.team.placeMission == 3);
         Assert.Contains("Switch the copy location!", Screen());
-        Assert.Equal(TableMissionArea(3), Find("Toolbar(Clone)/missionTxt").GetComponent<UnityEngine.UI.Text>().text);
+        Assert.Equal(TableMission.getArea(3), Find("Toolbar(Clone)/missionTxt").GetComponent<UnityEngine.UI.Text>().text);
         EngineHost.Advance(3);
         Assert.True(Find("map/passs2/passPrefab(Clone)/self").activeSelf);
         Assert.Null(EngineHost.Find("map/passs4/passPrefab(Clone)/self"));
@@ -343,8 +344,6 @@ public class TeamTests : GameFixture
         Assert.True(Collects(-1));
         Assert.True(Collects(7));
     }
-
-    static string TableMissionArea(int mission) { return RenneVo.Data.TableMission.getArea(mission); }
 
     static void JoinTeam(Peer peer, Peer leader) { JoinTeam(peer, TeamOf(leader)); }
 
