@@ -333,7 +333,7 @@ public class DataHandle
     private void notifyMissionFirstPass(string key, IProtoObject data)
     {
         NotifyMissionFirstPassOut pass = (NotifyMissionFirstPassOut)data;
-        string msg = "The" + pass.FirstTeamName + " pass the " + TableMission.getArea(pass.MissionId) + "!";
+        string msg = "The " + pass.FirstTeamName + " pass the " + TableMission.getArea(pass.MissionId) + "!";
         Toolbar.addMsg(msg, Toolbar.Channel.worldChannel, ChatContent.Type.system, ChatContent.SubType.none, null);
     }
 

@@ -55,13 +55,19 @@ public abstract class GameFixture : IDisposable
         return UnityEngine.Object.FindObjectOfType<Login>();
     }
 
-    // Creates a role from a preview model (0, 1, 2 = roleId 4, 1, 5) and waits for the Main scene.
-    protected Main CreateRole(int model, string nick)
+    // Taps a preview model (0, 1, 2 = roleId 4, 1, 5), types the nick and clicks create.
+    protected static void Pick(int model, string nick)
     {
         EngineHost.Tap(Find("roles" + model));
         EngineHost.Advance(0.2f);
         EngineHost.Type(Find("input"), nick);
         EngineHost.Click(Find("btnCreate"));
+    }
+
+    // Creates a role and waits for the Main scene.
+    protected Main CreateRole(int model, string nick)
+    {
+        Pick(model, nick);
         return InMain();
     }
 

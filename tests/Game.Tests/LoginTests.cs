@@ -23,9 +23,7 @@ public class LoginTests : GameFixture
     public void Creating_a_role_enters_the_main_scene_with_it_and_refuses_an_empty_nick_or_a_job_twice()
     {
         Start();
-        EngineHost.Tap(Find("roles1"));
-        EngineHost.Advance(0.2f);
-        EngineHost.Click(Find("btnCreate"));
+        Pick(1, "");
         EngineHost.Advance(1);
         Assert.Empty(Received<CsNetwork.Player.InitPlayerIn>("Player.InitPlayer"));
 
@@ -38,10 +36,7 @@ public class LoginTests : GameFixture
         EngineHost.Reset();
         Start();
         EngineHost.Click(Find("heads1"));
-        EngineHost.Tap(Find("roles1"));
-        EngineHost.Advance(0.2f);
-        EngineHost.Type(Find("input"), "Bob");
-        EngineHost.Click(Find("btnCreate"));
+        Pick(1, "Bob");
         EngineHost.Advance(0.5f);
         Assert.Contains("The role has been created", EngineHost.Screen(Find("UI")));
         Assert.Single(Received<CsNetwork.Player.InitPlayerIn>("Player.InitPlayer"));
@@ -55,15 +50,12 @@ public class LoginTests : GameFixture
         EngineHost.Reset();
         Start();
         EngineHost.Click(Find("heads1"));
-        EngineHost.Tap(Find("roles2"));
-        EngineHost.Advance(0.2f);
-        EngineHost.Type(Find("input"), "Bob");
-        EngineHost.Click(Find("btnCreate"));
+        Pick(2, "Bob");
         InMain();
         Assert.Equal(1, AppGame.app.netWork.lastIndex);
 
         EngineHost.Reset();
-        Login login = Start();
+        Start();
         Assert.Equal(2, AppGame.app.data.player.roleInfos.Count);
         Assert.True(Find("heads1/select").activeSelf);
         EngineHost.Click(Find("btnStart"));
