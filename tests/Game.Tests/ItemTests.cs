@@ -164,24 +164,26 @@ public class ItemTests : GameFixture
     [Fact]
     public void Job_transfer_is_refused_below_level_10_or_mission_15_and_done_above()
     {
-        Player(8, 5);
-        Open("tabs3", "Role(Clone)");
-        Open("transferBtn", "Transfer(Clone)", true);
-        EngineHost.Click(Find("lock1"));
-        EngineHost.Advance(0.2f);
-        Assert.Contains("Level is not enough!", Screen());
-        servers.SetProgress(Me.playerId, 8, 10);
-        Relogin();
-        Open("tabs3", "Role(Clone)");
-        Open("transferBtn", "Transfer(Clone)", true);
-        EngineHost.Click(Find("lock1"));
-        EngineHost.Advance(0.2f);
-        Assert.Contains("Customs clearance Forest15 open", Screen());
+        void OpenTransfer(int mission, int level)
+        {
+            servers.SetProgress(Me.playerId, mission, level);
+            Relogin();
+            Open("tabs3", "Role(Clone)");
+            Open("transferBtn", "Transfer(Clone)", true);
+        }
+        string Refusal()
+        {
+            EngineHost.Click(Find("lock1"));
+            EngineHost.Advance(0.2f);
+            return Screen();
+        }
+        NewGame();
+        OpenTransfer(8, 5);
+        Assert.Contains("Level is not enough!", Refusal());
+        OpenTransfer(8, 10);
+        Assert.Contains("Customs clearance Forest15 open", Refusal());
 
-        servers.SetProgress(Me.playerId, 15, 10);
-        Relogin();
-        Open("tabs3", "Role(Clone)");
-        Open("transferBtn", "Transfer(Clone)", true);
+        OpenTransfer(15, 10);
         Assert.Contains("jobNameTxt1: \"Guardian\"", Screen());
         Open("select1", "Alert(Clone)");
         ClickWait(Find("sureBtn"), () => EngineHost.Find("TransferRole(Clone)") != null);
