@@ -98,6 +98,7 @@ namespace GameServer
 		// the session now plays h; a session that played it before loses it
 		void Enter(Session s, Hero h)
 		{
+			if (LogReceived) System.Console.WriteLine("role " + h.Nick + " pid " + h.Pid);
 			if (s.Hero != h) Leave(s);
 			if (h.Session != null && h.Session != s) h.Session.Hero = null;
 			h.Session = s;

@@ -1,5 +1,6 @@
 // Stands in for the game's server and passport service: starts both on loopback and runs until killed.
 using System;
+using System.Collections.Generic;
 using System.Threading;
 
 namespace GameServer
@@ -22,7 +23,10 @@ namespace GameServer
 			string line;
 			while ((line = Console.ReadLine()) != null) {
 				var w = line.Trim().Split(' ');
-				if (w.Length == 4 && w[0] == "progress") servers.SetProgress(long.Parse(w[1]), int.Parse(w[2]), int.Parse(w[3]));
+				if (w.Length == 4 && w[0] == "progress") {
+					try { servers.SetProgress(long.Parse(w[1]), int.Parse(w[2]), int.Parse(w[3])); }
+					catch (KeyNotFoundException) { Console.WriteLine("no role with pid " + w[1]); }
+				}
 				if (line.Trim() != "restart") continue;
 				servers.Stop();
 				servers = StandInServers.Start(gamePort, passportPort);

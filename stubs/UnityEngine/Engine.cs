@@ -78,9 +78,21 @@ namespace UnityEngine
         public static void PressGui(string label) { Engine.guiPending = label; }
         public static void Type(GameObject go, string text)
         {
+            var d = go.comps.OfType<UI.Dropdown>().FirstOrDefault(c => !c.destroyed);
+            if (d != null) { Pick(d, text); return; }
             var f = go.GetComponent<UI.InputField>();
             if (f == null) throw new InvalidOperationException(go.name + " has no InputField");
             Engine.Guard(() => f.SetTextFromHost(text));
+            Engine.FlushDestroys();
+        }
+
+        // the player opens a Dropdown and picks the option with that text
+        static void Pick(UI.Dropdown d, string text)
+        {
+            if (!d.interactable) throw new InvalidOperationException(d.name + " is not interactable");
+            int i = d.options.FindIndex(o => o.text == text);
+            if (i < 0) throw new InvalidOperationException(d.name + " has no option " + text);
+            Engine.Guard(() => d.value = i);
             Engine.FlushDestroys();
         }
 
@@ -632,7 +644,13 @@ namespace UnityEngine
         {
             sb.Append(' ', depth * 2).Append(g.nameF);
             foreach (var c in g.comps)
-                if (c is UI.Text t && !t.destroyed && !string.IsNullOrEmpty(t.text)) { sb.Append(": \"").Append(t.text).Append('"'); break; }
+            {
+                if (c.destroyed) continue;
+                string shown = c is UI.Text t && !string.IsNullOrEmpty(t.text) ? t.text : c is UI.InputField f ? f.text
+                    : c is UI.Dropdown d && d.options.Count > 0 ? d.options[d.value].text : null;
+                if (c is UI.Toggle o) { sb.Append(o.isOn ? ": on" : ": off"); break; }
+                if (shown != null) { sb.Append(": \"").Append(shown).Append('"'); break; }
+            }
             sb.Append('\n');
             foreach (var ch in g.tr.children) if (ch.go.activeF && !ch.go.destroyed) Print(ch.go, depth + 1, sb);
         }

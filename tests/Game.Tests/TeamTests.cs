@@ -175,8 +175,8 @@ public class TeamTests : GameFixture
         Assert.Single(Received<Mission.TeamSetIn>(ProtoAuto.MissionTeamSetKey));
 
         EngineHost.Click(setting.levelLimitEnable.gameObject);
-        setting.minDropdown.value = 1;
-        setting.maxDropdown.value = 1;
+        EngineHost.Type(setting.minDropdown.gameObject, "Level 5");
+        EngineHost.Type(setting.maxDropdown.gameObject, "Level 15");
         EngineHost.Click(setting.need.gameObject);
         EngineHost.Type(setting.inputName.gameObject, "Alice Squad");
         ClickWait(setting.modifyBtn, () => EngineHost.Find("TeamSetting(Clone)") == null);
