@@ -78,7 +78,7 @@ namespace UnityEngine
         public static void PressGui(string label) { Engine.guiPending = label; }
         public static void Type(GameObject go, string text)
         {
-            var d = go.comps.OfType<UI.Dropdown>().FirstOrDefault(c => !c.destroyed);
+            var d = (UI.Dropdown)go.Existing(typeof(UI.Dropdown));
             if (d != null) { Pick(d, text); return; }
             var f = go.GetComponent<UI.InputField>();
             if (f == null) throw new InvalidOperationException(go.name + " has no InputField");
@@ -198,10 +198,7 @@ namespace UnityEngine
                     }
                 }
                 var a = b.loop[message];
-                if (a == null) continue;
-                try { a(); }
-                catch (TargetInvocationException e) { Debug.LogException(e.InnerException ?? e); }
-                catch (Exception e) { Debug.LogException(e); }
+                if (a != null) Guard(a);
             }
         }
 
@@ -646,9 +643,9 @@ namespace UnityEngine
             foreach (var c in g.comps)
             {
                 if (c.destroyed) continue;
+                if (c is UI.Toggle o) { sb.Append(o.isOn ? ": on" : ": off"); break; }
                 string shown = c is UI.Text t && !string.IsNullOrEmpty(t.text) ? t.text : c is UI.InputField f ? f.text
                     : c is UI.Dropdown d && d.options.Count > 0 ? d.options[d.value].text : null;
-                if (c is UI.Toggle o) { sb.Append(o.isOn ? ": on" : ": off"); break; }
                 if (shown != null) { sb.Append(": \"").Append(shown).Append('"'); break; }
             }
             sb.Append('\n');

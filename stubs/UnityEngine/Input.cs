@@ -168,8 +168,7 @@ namespace UnityEngine
             hitInfo = default(RaycastHit);
             var g = Engine.tapTarget;
             if (g == null || !g.activeInHierarchy) return false;
-            Collider c = null;
-            foreach (var x in g.comps) if (x is Collider cc && !cc.destroyed) { c = cc; break; }
+            var c = (Collider)g.Existing(typeof(Collider));
             if (c == null || !c.enabled) return false;
             hitInfo = new RaycastHit { collider = c, point = g.transform.position };
             return true;

@@ -99,8 +99,15 @@ namespace UnityEngine
         public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
         public Component GetComponent(Type type)
         {
-            foreach (var c in comps) if (type.IsInstanceOfType(c) && !c.destroyed) return c;
+            var c = Existing(type);
+            if (c != null) return c;
             if (placeholder && !destroyed && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract) return AddComponent(type);
+            return null;
+        }
+        // a live component of that type, never a placeholder's added one
+        internal Component Existing(Type type)
+        {
+            foreach (var c in comps) if (type.IsInstanceOfType(c) && !c.destroyed) return c;
             return null;
         }
         public T GetComponentInChildren<T>() { return GetComponentInChildren<T>(false); }
