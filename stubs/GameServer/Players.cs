@@ -126,12 +126,12 @@ namespace GameServer
 			return b;
 		}
 
-		// the power the client shows: health x1, attack x3, defence x5, from the job's level and the worn items
+		// the power the client shows: health x1, attack x3, defence x5 (the game's AttributeData.power), from the job's level and the worn items
 		static int FightNum(Hero h)
 		{
 			var p = TableJobAddData.getHealth(h.Job, h.Level) + TableJobAddData.getAttack(h.Job, h.Level) * 3 + TableJobAddData.getDefend(h.Job, h.Level) * 5;
 			foreach (var a in h.Items.Where(i => i.OnBody).SelectMany(i => i.Adds))
-				p += a.Value * (a.Type == 1 ? 1 : a.Type == 2 ? 3 : a.Type == 3 ? 5 : 0);
+				p += new AttributeData { Type = a.Type, Value = a.Value }.power;
 			return p;
 		}
 
