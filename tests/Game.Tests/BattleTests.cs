@@ -15,20 +15,7 @@ public class BattleTests : GameFixture
         typeof(LevelUp).GetField("isShowing", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
     }
 
-    static PlayerData Me { get { return AppGame.app.data.player; } }
-    static string Text(string path) { return Find(path).GetComponent<UnityEngine.UI.Text>().text; }
     int Results() { return Received<Mission.BattleResultIn>(ProtoAuto.MissionBattleResultKey).Count; }
-
-    // the player's role (and team) at that mission and level, logged in again
-    Main Player(int mission, int level)
-    {
-        NewGame();
-        servers.SetProgress(Me.playerId, mission, level);
-        EngineHost.Reset();
-        Start();
-        EngineHost.Click(Find("btnStart"));
-        return InMain();
-    }
 
     // a battle fought to its end: one side is all dead, the other not
     static bool Fight(Main main)
@@ -63,10 +50,7 @@ public class BattleTests : GameFixture
     public void A_later_login_runs_forward_at_once()
     {
         NewGame();
-        EngineHost.Reset();
-        Start();
-        EngineHost.Click(Find("btnStart"));
-        Main main = InMain();
+        Main main = Again();
         Assert.Equal(Main.GameStatus.forward, main.status);
         Assert.True(Fight(main));
     }

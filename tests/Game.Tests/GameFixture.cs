@@ -85,6 +85,44 @@ public abstract class GameFixture : IDisposable
         return CreateRole(model, nick);
     }
 
+    // The same role entered again from the Login screen.
+    protected Main Again()
+    {
+        EngineHost.Reset();
+        Start();
+        EngineHost.Click(Find("btnStart"));
+        return InMain();
+    }
+
+    // A new player at that mission and level, entered again.
+    protected Main Player(int mission, int level)
+    {
+        NewGame();
+        servers.SetProgress(Me.playerId, mission, level);
+        return Again();
+    }
+
+    protected static PlayerData Me { get { return AppGame.app.data.player; } }
+
+    protected static string Screen(string path = "UI") { return EngineHost.Screen(Find(path)); }
+
+    protected static string Text(string path) { return Find(path).GetComponent<UnityEngine.UI.Text>().text; }
+
+    protected static GameObject Open(string button, string screen, bool up = false)
+    {
+        if (up) EngineHost.Up(Find(button)); else EngineHost.Click(Find(button));
+        Until(() => EngineHost.Find(screen) != null);
+        EngineHost.Advance(0.3f);
+        return Find(screen);
+    }
+
+    protected static void ClickWait(GameObject button, Func<bool> done)
+    {
+        EngineHost.Click(button);
+        Until(done);
+        EngineHost.Advance(0.3f);
+    }
+
     protected Peer Join(string nick, short roleId = 1)
     {
         Peer peer = Peer.Join(servers, nick, roleId);

@@ -9,9 +9,6 @@ using Xunit;
 public class HudTests : GameFixture
 {
     static Toolbar Hud { get { return Main.instance.toolbar; } }
-    static PlayerData Me { get { return AppGame.app.data.player; } }
-    static string Screen(string path = "UI") { return EngineHost.Screen(Find(path)); }
-    static string Text(string path) { return Find(path).GetComponent<Text>().text; }
     static int Count(string text, string part) { return text.Split(part).Length - 1; }
 
     static void Say(string chatBtn, string msg)
@@ -20,15 +17,6 @@ public class HudTests : GameFixture
         EngineHost.Type(Find("inputBar/input"), msg);
         EngineHost.Click(Find("inputBar/sendBtn"));
         EngineHost.Advance(0.5f);
-    }
-
-    // the same role entered again from the Login screen
-    void Again()
-    {
-        EngineHost.Reset();
-        Start();
-        EngineHost.Click(Find("btnStart"));
-        InMain();
     }
 
     [Fact]

@@ -9,41 +9,7 @@ public class ItemTests : GameFixture
 {
     const int Club = 513, Spear = 519, PowerClub = 532, Ring = 514, Crash = 127, Recover = 142;
 
-    static string Screen() { return EngineHost.Screen(Find("UI")); }
-
-    static PlayerData Me { get { return AppGame.app.data.player; } }
-
     static SkillData Skills { get { return AppGame.app.data.skill; } }
-
-    static void ClickWait(GameObject button, System.Func<bool> done)
-    {
-        EngineHost.Click(button);
-        Until(done);
-        EngineHost.Advance(0.3f);
-    }
-
-    static void Open(string button, string screen, bool up = false)
-    {
-        if (up) EngineHost.Up(Find(button)); else EngineHost.Click(Find(button));
-        Until(() => EngineHost.Find(screen) != null);
-        EngineHost.Advance(0.3f);
-    }
-
-    // a new player at that mission and level, logged in again
-    void Player(int mission, int level)
-    {
-        NewGame();
-        servers.SetProgress(Me.playerId, mission, level);
-        Relogin();
-    }
-
-    void Relogin()
-    {
-        EngineHost.Reset();
-        Start();
-        EngineHost.Click(Find("btnStart"));
-        InMain();
-    }
 
     // items put in the bag by the server, as drops are
     void Give(params int[] itemIds)
@@ -153,7 +119,7 @@ public class ItemTests : GameFixture
         ClickWait(Find("backBtn"), () => Received<CsNetwork.Skill.UseIn>("Skill.Use").Count == 1);
         CsNetwork.Skill.UseIn used = Received<CsNetwork.Skill.UseIn>("Skill.Use").Single();
         Assert.Equal((Recover, 0), (used.SpecialSkill1, used.SpecialSkill2));
-        Relogin();
+        Again();
         Open("tabs3", "Role(Clone)");
         Open("skillBtn", "Skill(Clone)", true);
         Assert.Equal((Recover, 0), (Skills.SpecialSkill1, Skills.SpecialSkill2));
@@ -167,7 +133,7 @@ public class ItemTests : GameFixture
         void OpenTransfer(int mission, int level)
         {
             servers.SetProgress(Me.playerId, mission, level);
-            Relogin();
+            Again();
             Open("tabs3", "Role(Clone)");
             Open("transferBtn", "Transfer(Clone)", true);
         }
@@ -197,7 +163,7 @@ public class ItemTests : GameFixture
         Open("btnHide", "Role(Clone)");
         Assert.Null(EngineHost.Find("equips0/have"));
 
-        Relogin();
+        Again();
         Assert.Equal(roleId, Me.roleId);
     }
 

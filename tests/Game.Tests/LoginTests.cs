@@ -38,7 +38,7 @@ public class LoginTests : GameFixture
         EngineHost.Click(Find("heads1"));
         Pick(1, "Bob");
         EngineHost.Advance(0.5f);
-        Assert.Contains("The role has been created", EngineHost.Screen(Find("UI")));
+        Assert.Contains("The role has been created", Screen());
         Assert.Single(Received<CsNetwork.Player.InitPlayerIn>("Player.InitPlayer"));
     }
 

@@ -4,19 +4,9 @@ using RenneVo.Data;
 using UnityEngine;
 using Xunit;
 
+// Alice plays at mission 5 (where the team button opens) and level 5: Player(5, 5).
 public class TeamTests : GameFixture
 {
-    // Alice at mission 5 (the team button) and level 5, logged in again.
-    void Player()
-    {
-        NewGame();
-        servers.SetProgress(AppGame.app.data.player.playerId, 5, 5);
-        EngineHost.Reset();
-        Start();
-        EngineHost.Click(Find("btnStart"));
-        InMain();
-    }
-
     // A second player whose own team is open to others (approval 1 = apply first).
     Peer OpenTeam(string nick, sbyte joinType = 0, bool levelLimit = false, short min = 1, short max = 5)
     {
@@ -33,16 +23,6 @@ public class TeamTests : GameFixture
         return peer;
     }
 
-    static string Screen() { return EngineHost.Screen(Find("UI")); }
-
-    static GameObject Open(string button, string screen)
-    {
-        EngineHost.Click(Find(button));
-        Until(() => EngineHost.Find(screen) != null);
-        EngineHost.Advance(0.2f);
-        return Find(screen);
-    }
-
     // opens the player's own team to others
     static GameObject OpenMyTeam()
     {
@@ -54,17 +34,10 @@ public class TeamTests : GameFixture
 
     static TeamItem Row(string name) { return Find("Team(Clone)/content").GetComponentsInChildren<TeamItem>().First(t => t.data != null && t.data.MissionTeamBase.Name == name); }
 
-    static void ClickWait(GameObject button, System.Func<bool> done)
-    {
-        EngineHost.Click(button);
-        Until(done);
-        EngineHost.Advance(0.2f);
-    }
-
     [Fact]
     public void Team_list_refresh_search_and_open_my_team()
     {
-        Player();
+        Player(5, 5);
         OpenTeam("Bob");
         OpenTeam("Carol");
         Open("teamBtn", "Team(Clone)");
@@ -87,7 +60,7 @@ public class TeamTests : GameFixture
     [Fact]
     public void Joining_an_open_team_one_with_a_level_range_or_the_fast_way_and_the_refusals()
     {
-        Player();
+        Player(5, 5);
         Peer bob = OpenTeam("Bob"), full = OpenTeam("Full");
         OpenTeam("Carol", 0, true, 1, 3);
         foreach (string nick in new[] { "F1", "F2", "F3" }) JoinTeam(Mate(nick), full);
@@ -115,7 +88,7 @@ public class TeamTests : GameFixture
     [Fact]
     public void Applying_to_a_team_that_needs_approval_and_approving_an_applicant()
     {
-        Player();
+        Player(5, 5);
         OpenTeam("Bob", 1);
         Open("teamBtn", "Team(Clone)");
         ClickWait(Row("Bob Band").applyBtn, () => Row("Bob Band").appliedTxt.activeSelf);
@@ -138,7 +111,7 @@ public class TeamTests : GameFixture
     [Fact]
     public void My_team_shows_its_members_the_leader_kicks_one_then_leaves_and_closes_the_own_team()
     {
-        Player();
+        Player(5, 5);
         GameObject screen = OpenMyTeam();
         long team = AppGame.app.data.team.teamId;
         Peer bob = Mate("Bob"), carol = Mate("Carol");
@@ -165,7 +138,7 @@ public class TeamTests : GameFixture
     [Fact]
     public void Team_settings_save_the_level_range_the_approval_and_a_name_of_four_to_twenty_characters()
     {
-        Player();
+        Player(5, 5);
         OpenMyTeam();
         TeamSetting setting = Open("settingBtn", "TeamSetting(Clone)").GetComponent<TeamSetting>();
         Assert.Equal("Alice'Team", setting.inputName.text);
@@ -193,7 +166,7 @@ public class TeamTests : GameFixture
     [Fact]
     public void A_member_joining_refreshes_the_team_after_the_battle_it_fights()
     {
-        Player();
+        Player(5, 5);
         OpenMyTeam();
         EngineHost.Click(Find("closeBtn"));
         Until(() => AppGame.app.data.team.status == 2);
@@ -213,7 +186,7 @@ public class TeamTests : GameFixture
     [Fact]
     public void A_member_leaving_is_replaced_by_an_npc_of_the_leaders_level()
     {
-        Player();
+        Player(5, 5);
         OpenMyTeam();
         Peer bob = Mate("Bob"), carol = Mate("Carol");
         JoinTeam(bob, AppGame.app.data.team.teamId);
@@ -231,7 +204,7 @@ public class TeamTests : GameFixture
     [Fact]
     public void Team_chests_are_listed_with_their_countdown_and_one_is_abandoned()
     {
-        Player();
+        Player(5, 5);
         long first = servers.GiveBox(AppGame.app.data.player.playerId, 5);
         servers.GiveBox(AppGame.app.data.player.playerId, 5);
         EngineHost.Click(Find("tabs0"));
@@ -250,7 +223,7 @@ public class TeamTests : GameFixture
     [Fact]
     public void Loot_roll_dice_give_up_collect_and_the_teammates_rolls()
     {
-        Player();
+        Player(5, 5);
         OpenMyTeam();
         Peer bob = Mate("Bob");
         JoinTeam(bob, AppGame.app.data.team.teamId);
@@ -290,7 +263,7 @@ public class TeamTests : GameFixture
     [Fact]
     public void The_leader_moves_the_team_to_an_unlocked_place_on_the_world_map_and_the_mini_map_follows()
     {
-        Player();
+        Player(5, 5);
         GameObject map = Open("map", "Map(Clone)");
         EngineHost.Click(Find("passs5/passPrefab(Clone)"));
         EngineHost.Click(Find("selectLockGo"));
